@@ -100,18 +100,14 @@ namespace PacketXLib
     /// Delegate types for the control's events, hidden from COM and used only on the managed side.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IPktXPacketXCtrlEvents_OnPacketEventHandler([In][MarshalAs(UnmanagedType.Interface)] Packet pPacket);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IPktXPacketXCtrlEvents_OnStatisticsEventHandler([In][MarshalAs(UnmanagedType.Interface)] Statistics pStats);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IPktXPacketXEvents_OnPacketEventHandler([In][MarshalAs(UnmanagedType.Interface)] Packet pPacket);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void _IPktXPacketXEvents_OnStatisticsEventHandler([In][MarshalAs(UnmanagedType.Interface)] Statistics pStats);
 

@@ -66,12 +66,74 @@ public interface IPktXPacketXThread
 [TypeLibTypeAttribute(((short)(4288)))]
 public interface IPktXPacketXCtrl
 {
+    [DispId(1)]
+    Adapter Adapter { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+    [DispId(2)]
+    AdapterCollection Adapters { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
     [DispId(3)]
     void Start();
     [DispId(4)]
     void Stop();
     [DispId(5)]
     void Reset();
+}
+[ComImportAttribute()]
+[GuidAttribute("213E5C00-A18B-4748-8F47-AD5F76FB62E6")]
+[CoClassAttribute(typeof(PacketXClass))]
+public interface PacketX : IPktXPacketX, _IPktXPacketXEvents_Event
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("5A171640-E335-4B13-9945-06146D00E431")]
+[CoClassAttribute(typeof(PacketXCtrlClass))]
+public interface PacketXCtrl : IPktXPacketXCtrl, _IPktXPacketXCtrlEvents_Event
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("4C3D93E8-938D-47C6-85B1-CEFE0E9A700F")]
+[CoClassAttribute(typeof(AdapterClass))]
+public interface Adapter : IPktXAdapter
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("DE82F40F-8E6C-4AD7-8BF6-964C897651F2")]
+[CoClassAttribute(typeof(AdapterCollectionClass))]
+public interface AdapterCollection : IPktXAdapterCollection
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("18BB6D37-D35B-4EEF-B351-74245E6FA6E4")]
+[CoClassAttribute(typeof(PacketCollectionClass))]
+public interface PacketCollection : IPktXPacketCollection
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("A72903B0-6353-4896-B48B-41A1F76DC288")]
+[CoClassAttribute(typeof(StatisticsCollectionClass))]
+public interface StatisticsCollection : IPktXStatisticsCollection
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("39AA95DB-A98E-45F3-89A2-4E2FC8609637")]
+[CoClassAttribute(typeof(PacketSinkClass))]
+public interface PacketSink : IPktXPacketSink
+{
+}
+/// <summary>
+/// The component hands packets and statistics to the events and collections through these
+/// interfaces; no member of theirs is called from managed code.
+/// </summary>
+[ComImportAttribute()]
+[GuidAttribute("6A89524E-DAC2-4C77-B21D-05761BC4B2D8")]
+[TypeLibTypeAttribute(((short)(4288)))]
+public interface Packet
+{
+}
+[ComImportAttribute()]
+[GuidAttribute("0201A8CB-DE18-4F01-96E9-18FBF3B36095")]
+[TypeLibTypeAttribute(((short)(4288)))]
+public interface Statistics
+{
 }
 /// <summary>
 /// TypeLibType 2 marks the coclass as creatable. ClassInterface 0 means no class interface is
@@ -268,6 +330,18 @@ public sealed class _IPktXPacketXEvents_SinkHelper : _IPktXPacketXEvents
     public int m_dwCookie = 0;
 }
 
+/// <summary>
+/// The runtime reads ComEventInterface when a caller first subscribes to these events on the COM
+/// object, and creates the provider with that object as its connection point container.
+/// </summary>
+[ComEventInterfaceAttribute(typeof(_IPktXPacketXEvents), typeof(_IPktXPacketXEvents_EventProvider))]
+[ComVisibleAttribute(false)]
+public interface _IPktXPacketXEvents_Event
+{
+    event _IPktXPacketXEvents_OnPacketEventHandler OnPacket;
+    event _IPktXPacketXEvents_OnStatisticsEventHandler OnStatistics;
+}
+
 internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Event, System.IDisposable
 {
     private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
@@ -405,6 +479,16 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
         // through the remove_ methods.
         System.GC.SuppressFinalize(this);
     }
+    event _IPktXPacketXEvents_OnPacketEventHandler _IPktXPacketXEvents_Event.OnPacket
+    {
+        add { add_OnPacket(value); }
+        remove { remove_OnPacket(value); }
+    }
+    event _IPktXPacketXEvents_OnStatisticsEventHandler _IPktXPacketXEvents_Event.OnStatistics
+    {
+        add { add_OnStatistics(value); }
+        remove { remove_OnStatistics(value); }
+    }
 }
 
 [ClassInterfaceAttribute(ClassInterfaceType.None)]
@@ -432,6 +516,14 @@ public sealed class _IPktXPacketXCtrlEvents_SinkHelper : _IPktXPacketXCtrlEvents
     {
     }
     public int m_dwCookie = 0;
+}
+
+[ComEventInterfaceAttribute(typeof(_IPktXPacketXCtrlEvents), typeof(_IPktXPacketXCtrlEvents_EventProvider))]
+[ComVisibleAttribute(false)]
+public interface _IPktXPacketXCtrlEvents_Event
+{
+    event _IPktXPacketXCtrlEvents_OnPacketEventHandler OnPacket;
+    event _IPktXPacketXCtrlEvents_OnStatisticsEventHandler OnStatistics;
 }
 
 internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlEvents_Event, System.IDisposable
@@ -554,6 +646,16 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
     public void Dispose ()
     {
         System.GC.SuppressFinalize(this);
+    }
+    event _IPktXPacketXCtrlEvents_OnPacketEventHandler _IPktXPacketXCtrlEvents_Event.OnPacket
+    {
+        add { add_OnPacket(value); }
+        remove { remove_OnPacket(value); }
+    }
+    event _IPktXPacketXCtrlEvents_OnStatisticsEventHandler _IPktXPacketXCtrlEvents_Event.OnStatistics
+    {
+        add { add_OnStatistics(value); }
+        remove { remove_OnStatistics(value); }
     }
 }
 }

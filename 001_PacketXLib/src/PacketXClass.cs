@@ -35,5 +35,8 @@ namespace PacketXLib
         public virtual extern void OnThreadPacket();
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void OnThreadStatistics();
+        // Events
+        public virtual extern event _IPktXPacketXEvents_OnPacketEventHandler OnPacket;
+        public virtual extern event _IPktXPacketXEvents_OnStatisticsEventHandler OnStatistics;
     }
 }

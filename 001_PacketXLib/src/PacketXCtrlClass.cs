@@ -28,5 +28,13 @@ namespace PacketXLib
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Reset();
+        // Properties
+        [DispId(1)]
+        public virtual extern Adapter Adapter { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        [DispId(2)]
+        public virtual extern AdapterCollection Adapters { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        // Events
+        public virtual extern event _IPktXPacketXCtrlEvents_OnPacketEventHandler OnPacket;
+        public virtual extern event _IPktXPacketXCtrlEvents_OnStatisticsEventHandler OnStatistics;
     }
 }
