@@ -57,8 +57,9 @@ namespace PacketXLib.Tests
             public readonly List<Statistics> Stats = new List<Statistics>();
         }
 
-        // subscribe adds one OnPacket and one OnStatistics handler, in that order; fire calls one
-        // advised sink through the dispatch interface.
+        // subscribe first removes both handlers, which were never added, then adds one OnPacket and
+        // one OnStatistics handler, in that order; fire calls one advised sink through the dispatch
+        // interface.
         static void CheckProvider(Type eventInterface, Type dispatchInterface, Action<object, Heard> subscribe,
             Action<object, Heard> removePacketHandler, Action<object, Packet, Statistics> fire)
         {
@@ -94,6 +95,8 @@ namespace PacketXLib.Tests
                 (provider, heard) =>
                 {
                     var events = (_IPktXPacketXEvents_Event)provider;
+                    events.OnPacket -= heard.Packets.Add;
+                    events.OnStatistics -= heard.Stats.Add;
                     events.OnPacket += heard.Packets.Add;
                     events.OnStatistics += heard.Stats.Add;
                 },
@@ -112,6 +115,8 @@ namespace PacketXLib.Tests
                 (provider, heard) =>
                 {
                     var events = (_IPktXPacketXCtrlEvents_Event)provider;
+                    events.OnPacket -= heard.Packets.Add;
+                    events.OnStatistics -= heard.Stats.Add;
                     events.OnPacket += heard.Packets.Add;
                     events.OnStatistics += heard.Stats.Add;
                 },

@@ -355,7 +355,7 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
         // edit the bytes only if the event interface identity changes.
         System.Guid eventsGuid = new System.Guid(new byte[]{14, 239, 72, 23, 158, 114, 144, 79, 185, 158, 215, 97, 200, 142, 28, 174});
         // Each provider holds one connection point. It is created lazily by the first add_ call
-        // and released when the last sink is removed.
+        // and released when the last sink is removed or the provider is disposed.
         this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
         m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -389,7 +389,7 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
     {
         lock (this)
         {
-            System.Int32 count = m_aEventSinkHelpers.Count;
+            System.Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             System.Int32 index = 0;
             if (0 < count)
             {
@@ -442,7 +442,7 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
     {
         lock (this)
         {
-            System.Int32 count = m_aEventSinkHelpers.Count;
+            System.Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             System.Int32 index = 0;
             if (0 < count)
             {
@@ -475,8 +475,21 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
     }
     public void Dispose ()
     {
-        // Dispose only suppresses finalization and does not call Unadvise. Subscriptions end only
-        // through the remove_ methods.
+        // Dispose unadvises the sinks still subscribed and releases the connection point, as
+        // removing the last handler does.
+        lock (this)
+        {
+            if (m_ConnectionPoint != null)
+            {
+                foreach (_IPktXPacketXEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
         System.GC.SuppressFinalize(this);
     }
     event _IPktXPacketXEvents_OnPacketEventHandler _IPktXPacketXEvents_Event.OnPacket
@@ -565,7 +578,7 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
     {
         lock (this)
         {
-            System.Int32 count = m_aEventSinkHelpers.Count;
+            System.Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             System.Int32 index = 0;
             if (0 < count)
             {
@@ -614,7 +627,7 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
     {
         lock (this)
         {
-            System.Int32 count = m_aEventSinkHelpers.Count;
+            System.Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             System.Int32 index = 0;
             if (0 < count)
             {
@@ -645,6 +658,21 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
     }
     public void Dispose ()
     {
+        // Dispose unadvises the sinks still subscribed and releases the connection point, as
+        // removing the last handler does.
+        lock (this)
+        {
+            if (m_ConnectionPoint != null)
+            {
+                foreach (_IPktXPacketXCtrlEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
         System.GC.SuppressFinalize(this);
     }
     event _IPktXPacketXCtrlEvents_OnPacketEventHandler _IPktXPacketXCtrlEvents_Event.OnPacket
