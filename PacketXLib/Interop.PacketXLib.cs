@@ -6,13 +6,12 @@ using IEnumerator = System.Collections.IEnumerator;
 namespace PacketXLib
 {
 /// <summary>
-/// TypeLibType 4288 is 0x10C0: dual, non-extensible and dispatchable. Because the interface is
-/// dual, member order fixes the vtable slots and the DispIds must match the component, so members
-/// must not be reordered or renumbered.
+/// Because the interface is dual, member order fixes the vtable slots and the DispIds must match
+/// the component, so members must not be reordered or renumbered.
 /// </summary>
 [ComImportAttribute()]
 [GuidAttribute("213E5C00-A18B-4748-8F47-AD5F76FB62E6")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXPacketX
 {
     [DispId(3)]
@@ -24,7 +23,7 @@ public interface IPktXPacketX
 }
 [ComImportAttribute()]
 [GuidAttribute("4C3D93E8-938D-47C6-85B1-CEFE0E9A700F")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXAdapter
 {
     /// <summary>
@@ -36,7 +35,7 @@ public interface IPktXAdapter
 }
 [ComImportAttribute()]
 [GuidAttribute("39AA95DB-A98E-45F3-89A2-4E2FC8609637")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXPacketSink
 {
     /// <summary>
@@ -53,7 +52,7 @@ public interface IPktXPacketSink
 }
 [ComImportAttribute()]
 [GuidAttribute("0E98CE90-801E-11D5-8B35-5179E3727FD7")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXPacketXThread
 {
     [DispId(1)]
@@ -63,7 +62,7 @@ public interface IPktXPacketXThread
 }
 [ComImportAttribute()]
 [GuidAttribute("5A171640-E335-4B13-9945-06146D00E431")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXPacketXCtrl
 {
     [DispId(1)]
@@ -125,24 +124,23 @@ public interface PacketSink : IPktXPacketSink
 /// </summary>
 [ComImportAttribute()]
 [GuidAttribute("6A89524E-DAC2-4C77-B21D-05761BC4B2D8")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface Packet
 {
 }
 [ComImportAttribute()]
 [GuidAttribute("0201A8CB-DE18-4F01-96E9-18FBF3B36095")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface Statistics
 {
 }
 /// <summary>
-/// TypeLibType 2 marks the coclass as creatable. ClassInterface 0 means no class interface is
-/// generated, so calls go through the implemented interfaces.
+/// No class interface is generated, so calls go through the implemented interfaces.
 /// </summary>
 [ComImportAttribute()]
 [GuidAttribute("6FDE3DA2-B8BD-4883-BDA8-BAD1D2C6536A")]
-[TypeLibTypeAttribute(2)]
-[ClassInterfaceAttribute(((short)(0)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
+[ClassInterfaceAttribute(ClassInterfaceType.None)]
 public class AdapterCollectionClass : IPktXAdapterCollection, AdapterCollection, IEnumerable
 {
     [DispId(2)]
@@ -164,7 +162,7 @@ public class AdapterCollectionClass : IPktXAdapterCollection, AdapterCollection,
 }
 [ComImportAttribute()]
 [GuidAttribute("18BB6D37-D35B-4EEF-B351-74245E6FA6E4")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXPacketCollection : IEnumerable
 {
     [DispId(2)]
@@ -179,7 +177,7 @@ public interface IPktXPacketCollection : IEnumerable
 }
 [ComImportAttribute()]
 [GuidAttribute("A72903B0-6353-4896-B48B-41A1F76DC288")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXStatisticsCollection : IEnumerable
 {
     [DispId(2)]
@@ -194,8 +192,8 @@ public interface IPktXStatisticsCollection : IEnumerable
 }
 [ComImportAttribute()]
 [GuidAttribute("81B63750-F991-4236-BD99-89DB7CFAB864")]
-[TypeLibTypeAttribute(((short)(2)))]
-[ClassInterfaceAttribute(((short)(0)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
+[ClassInterfaceAttribute(ClassInterfaceType.None)]
 public class AdapterClass : IPktXAdapter, Adapter
 {
     [DispId(18)]
@@ -203,8 +201,8 @@ public class AdapterClass : IPktXAdapter, Adapter
 }
 [ComImportAttribute()]
 [GuidAttribute("14CAA2A7-202C-437C-AD96-EEB541230826")]
-[TypeLibTypeAttribute(2)]
-[ClassInterfaceAttribute(((short)(0)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
+[ClassInterfaceAttribute(ClassInterfaceType.None)]
 public class PacketCollectionClass : IPktXPacketCollection, PacketCollection, IEnumerable
 {
     [DispId(2)]
@@ -219,8 +217,8 @@ public class PacketCollectionClass : IPktXPacketCollection, PacketCollection, IE
 }
 [ComImportAttribute()]
 [GuidAttribute("D28787CF-B448-4F71-86ED-6395AAD45E32")]
-[TypeLibTypeAttribute(((short)(2)))]
-[ClassInterfaceAttribute(((short)(0)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
+[ClassInterfaceAttribute(ClassInterfaceType.None)]
 public class PacketSinkClass : IPktXPacketSink, PacketSink
 {
     [DispId(1)]
@@ -234,7 +232,7 @@ public class PacketSinkClass : IPktXPacketSink, PacketSink
 }
 [ComImportAttribute()]
 [GuidAttribute("DE82F40F-8E6C-4AD7-8BF6-964C897651F2")]
-[TypeLibTypeAttribute(((short)(4288)))]
+[TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 public interface IPktXAdapterCollection : IEnumerable
 {
     [DispId(2)]
