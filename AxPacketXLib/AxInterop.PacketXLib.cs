@@ -264,10 +264,9 @@ namespace AxPacketXLib {
     public virtual void OnStatistics(PacketXLib.Statistics pStats) {
       // A new event object is built for every callback, so handlers may keep it, but pStats itself
       // is whatever object the control passed in.
-      _IPktXPacketXCtrlEvents_OnStatisticsEvent localEvent = new _IPktXPacketXCtrlEvents_OnStatisticsEvent(pStats);
       // The sender handed to application handlers is always the wrapping AxPacketXCtrl, not the
       // multicaster or the COM object.
-      parent.RaiseOnOnStatistics(parent, localEvent);
+      parent.RaiseOnOnStatistics(parent, new _IPktXPacketXCtrlEvents_OnStatisticsEvent(pStats));
     }
     
     /// <summary>
@@ -275,8 +274,7 @@ namespace AxPacketXLib {
     /// </summary>
     /// <param name="pPacket">PacketXLib.Packet pPacket</param>
     public virtual void OnPacket(PacketXLib.Packet pPacket) {
-      _IPktXPacketXCtrlEvents_OnPacketEvent localEvent = new _IPktXPacketXCtrlEvents_OnPacketEvent(pPacket);
-      parent.RaiseOnOnPacket(parent, localEvent);
+      parent.RaiseOnOnPacket(parent, new _IPktXPacketXCtrlEvents_OnPacketEvent(pPacket));
     }
   }
 

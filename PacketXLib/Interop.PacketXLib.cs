@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
-using IEnumerable = System.Collections.IEnumerable;
-using IEnumerator = System.Collections.IEnumerator;
 namespace PacketXLib
 {
 /// <summary>
@@ -347,15 +345,12 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
     private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
     private void Init ()
     {
-        System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
         // FindConnectionPoint looks up the component's connection point for the event interface
-        // identified by this GUID. The byte order follows System.Guid's byte-array constructor, so
-        // edit the bytes only if the event interface identity changes.
-        System.Guid eventsGuid = new System.Guid(new byte[]{14, 239, 72, 23, 158, 114, 144, 79, 185, 158, 215, 97, 200, 142, 28, 174});
+        // identified by its GUID.
+        System.Guid eventsGuid = typeof(_IPktXPacketXEvents).GUID;
         // Each provider holds one connection point. It is created lazily by the first add_ call
         // and released when the last sink is removed or the provider is disposed.
-        this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-        m_ConnectionPoint = connectionPoint;
+        this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     public void add_OnStatistics (_IPktXPacketXEvents_OnStatisticsEventHandler value)
@@ -372,13 +367,9 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
             // Each handler gets its own sink helper and its own Advise call. Adding the same
             // delegate twice creates two subscriptions, and each needs its own remove.
             _IPktXPacketXEvents_SinkHelper sinkHelper = new _IPktXPacketXEvents_SinkHelper();
-            #pragma warning disable 618
-            int cookie = 0;
-            #pragma warning restore 618
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
             // The cookie from Advise is the only key Unadvise accepts, so it is stored on the
             // helper that owns it.
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_OnStatisticsDelegate = value;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -427,11 +418,7 @@ internal sealed class _IPktXPacketXEvents_EventProvider : _IPktXPacketXEvents_Ev
                 Init();
             }
             _IPktXPacketXEvents_SinkHelper sinkHelper = new _IPktXPacketXEvents_SinkHelper();
-            #pragma warning disable 618
-            int cookie = 0;
-            #pragma warning restore 618
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_OnPacketDelegate = value;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -544,12 +531,10 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
     private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
     private void Init ()
     {
-        System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
         // This is the same lazy connection-point lookup as above, but for the control's event
-        // interface, identified by this GUID.
-        System.Guid eventsGuid = new System.Guid(new byte[]{46, 26, 220, 244, 241, 253, 4, 72, 159, 206, 157, 63, 152, 81, 31, 28});
-        this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-        m_ConnectionPoint = connectionPoint;
+        // interface.
+        System.Guid eventsGuid = typeof(_IPktXPacketXCtrlEvents).GUID;
+        this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
     public void add_OnStatistics (_IPktXPacketXCtrlEvents_OnStatisticsEventHandler value)
@@ -563,11 +548,7 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
             // There is one sink helper and one Advise per handler, with the same duplicate and
             // removal rules as the packet-object provider.
             _IPktXPacketXCtrlEvents_SinkHelper sinkHelper = new _IPktXPacketXCtrlEvents_SinkHelper();
-            #pragma warning disable 618
-            int cookie = 0;
-            #pragma warning restore 618
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_OnStatisticsDelegate = value;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -612,11 +593,7 @@ internal sealed class _IPktXPacketXCtrlEvents_EventProvider : _IPktXPacketXCtrlE
                 Init();
             }
             _IPktXPacketXCtrlEvents_SinkHelper sinkHelper = new _IPktXPacketXCtrlEvents_SinkHelper();
-            #pragma warning disable 618
-            int cookie = 0;
-            #pragma warning restore 618
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_OnPacketDelegate = value;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
